@@ -74,9 +74,10 @@ void Say(bool when, string what)
 for (int frame = 1; frame <= 300; frame++)
 {
     Engine.Frame(0.1f);
-    foreach (var part in bear.GetComponentsInChildren<Animation>())
-        foreach (var idle in new[] { "idle1_", "idle2_" }.Where(part.IsPlaying))
-            Say(frame == 1, $"Bear {part.name} loops ({part.wrapMode}) {idle} from {part[idle].time:F2} s");
+    if (frame == 1)
+        foreach (var part in bear.GetComponentsInChildren<Animation>())
+            foreach (var idle in new[] { "idle1_", "idle2_" }.Where(part.IsPlaying))
+                Say(true, $"Bear {part.name} loops ({part.wrapMode}) {idle} from {part[idle].time:F2} s");
     if (frame == 100 || frame == 150)
     {
         var shot = alert[frame == 100 ? 1 : 5];
