@@ -1,5 +1,4 @@
-// The start: builds the level's scene as the Inspector would wire it and plays it for 30 s in frames of 0.1 s
-// on the engine stand-in; the player's shots and DF-GUI's clicks are done here too.
+// The start: plays the level's scene on the engine stand-in for 30 s, doing the player's shots and DF-GUI's clicks.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -104,5 +103,5 @@ foreach (var button in new[] { "NoButton", "RateUsButton", "YesButton" })
 {
     System.Console.WriteLine("click " + button);
     quit.OnClick(Make(button).AddComponent<dfControl>(), new dfMouseEventArgs());
-    System.Console.WriteLine($"  click sound: {click.isPlaying}, main menu shown: {quit.MainMenuPanel.IsVisible}, quit panel shown: {quit.QuitPanel.IsVisible}");
+    System.Console.WriteLine($"  click sound: {click.isPlaying}, MainMenuPanel: {quit.MainMenuPanel.IsVisible}, QuitPanel: {quit.QuitPanel.IsVisible}");
 }

@@ -14,6 +14,8 @@ public class Soldier2Lvl4 : MonoBehaviour {
     void Start()
     {
         agent = gameObject.GetComponent<NavMeshAgent>();
+        timing = 0;
+        reached2 = false;
 
     }
 

@@ -10,6 +10,8 @@ public class Soldier3Lvl4 : MonoBehaviour {
     void Start()
     {
         agent = gameObject.GetComponent<NavMeshAgent>();
+        timing = 0;
+        reached3 = false;
 
     }
 

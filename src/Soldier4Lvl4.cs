@@ -13,6 +13,8 @@ public class Soldier4Lvl4 : MonoBehaviour {
     void Start()
     {
         agent = gameObject.GetComponent<NavMeshAgent>();
+        timing = 0;
+        reached4 = false;
 
     }
 

@@ -9,6 +9,8 @@ public class Soldier5Lvl44 : MonoBehaviour {
     void Start()
     {
         agent = gameObject.GetComponent<NavMeshAgent>();
+        timing = 0;
+        reached5 = false;
 
     }
 

@@ -13,6 +13,8 @@ public class Soldier6Lvl44 : MonoBehaviour {
     void Start()
     {
         agent = gameObject.GetComponent<NavMeshAgent>();
+        timing = 0;
+        reached6 = false;
 
     }
 

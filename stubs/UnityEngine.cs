@@ -12,7 +12,6 @@ public class Object
 {
     public virtual string name { get; set; }
 
-    // Takes a GameObject out of the scene at once, sending OnDestroy to its scripts.
     public static void Destroy(Object obj)
     {
         Engine.objects.Remove((GameObject)obj);
@@ -92,7 +91,6 @@ public struct Vector3
     public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-    public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 }
 
 public struct Quaternion
@@ -179,7 +177,7 @@ public static class Random
 
 public static class Application
 {
-    public static void Quit() => Console.WriteLine("Application.Quit: the player is asked to quit");
+    public static void Quit() => Console.WriteLine("Application.Quit");
     public static void OpenURL(string url) => Console.WriteLine("Application.OpenURL: " + url);
 }
 
@@ -207,7 +205,6 @@ public static class Engine
         }
     }
 
-    // Empties the scene and sets the clock back to zero.
     public static void Reset()
     {
         objects.Clear();

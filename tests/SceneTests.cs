@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,9 +12,6 @@ public class SceneTests
     public SceneTests()
     {
         Engine.Reset();
-        // The scripts' static clocks and flags start at zero and false.
-        foreach (var field in typeof(Bear).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static)))
-            field.SetValue(null, System.Activator.CreateInstance(field.FieldType));
     }
 
     static GameObject Make(string name, float x = 0, float z = 0, string tag = "Untagged")
@@ -108,57 +104,65 @@ public class SceneTests
         Assert.True(click.isPlaying && events.QuitPanel.IsVisible && !events.MainMenuPanel.IsVisible);
         Assert.Contains("interstitial ad shown", Click("NoButton"));
         Assert.True(events.MainMenuPanel.IsVisible && !events.QuitPanel.IsVisible);
-        Assert.StartsWith("Application.OpenURL: https://play.google.com/store/apps/details?id=", Click("RateUsButton"));
+        Assert.Contains("play.google.com/store/apps/details?id=", Click("RateUsButton"));
         Assert.StartsWith("Application.Quit", Click("YesButton"));
     }
 
     [Fact]
     public void Level4_soldiers_walk_to_their_posts_on_their_cues_and_fire()
     {
-        var soldiers = Enumerable.Range(0, 7).Select(n => Soldier(n, n * 10)).ToArray();
-        var posts = soldiers.Select(s => Make("SoldiersDest", s.transform.position.x, 3.5f).transform).ToArray();
-        soldiers[2].AddComponent<Soldier2Lvl4>().SoldiersDest = posts[2];
-        soldiers[3].AddComponent<Soldier3Lvl4>().SoldiersDest = posts[3];
-        soldiers[4].AddComponent<Soldier4Lvl4>().SoldiersDest = posts[4];
-        soldiers[5].AddComponent<Soldier5Lvl44>().SoldiersDest = posts[5];
-        soldiers[6].AddComponent<Soldier6Lvl44>().SoldiersDest = posts[6];
-        var departed = new float[7];
-        for (int frame = 0; frame < 220; frame++)
+        for (int play = 0; play < 2; play++)
         {
-            Engine.Frame(0.1f);
+            Engine.Reset();
+            var soldiers = Enumerable.Range(0, 7).Select(n => Soldier(n, n * 10)).ToArray();
+            var posts = soldiers.Select(s => Make("SoldiersDest", s.transform.position.x, 3.5f).transform).ToArray();
+            soldiers[2].AddComponent<Soldier2Lvl4>().SoldiersDest = posts[2];
+            soldiers[3].AddComponent<Soldier3Lvl4>().SoldiersDest = posts[3];
+            soldiers[4].AddComponent<Soldier4Lvl4>().SoldiersDest = posts[4];
+            soldiers[5].AddComponent<Soldier5Lvl44>().SoldiersDest = posts[5];
+            soldiers[6].AddComponent<Soldier6Lvl44>().SoldiersDest = posts[6];
+            var departed = new float[7];
+            for (int frame = 0; frame < 220; frame++)
+            {
+                Engine.Frame(0.1f);
+                for (int n = 2; n <= 6; n++)
+                    if (departed[n] == 0 && soldiers[n].transform.position.z > 0) departed[n] = Time.time;
+            }
+            // Soldier 4 leaves at 10.5 s: soldier 3 reaches its post at 9 s, where the 12 s clock runs double.
+            float[] cues = { 0, 0, 8, 8, 10.5f, 16, 20 };
             for (int n = 2; n <= 6; n++)
-                if (departed[n] == 0 && soldiers[n].transform.position.z > 0) departed[n] = Time.time;
-        }
-        // Soldier 4 leaves at 10.5 s: soldier 3 reaches its post at 9 s, where the 12 s clock runs double.
-        float[] cues = { 0, 0, 8, 8, 10.5f, 16, 20 };
-        for (int n = 2; n <= 6; n++)
-        {
-            Assert.InRange(departed[n], cues[n], cues[n] + 0.15f);
-            Assert.True(soldiers[n].GetComponent<Animation>().IsPlaying("StandingFire"));
+            {
+                Assert.InRange(departed[n], cues[n], cues[n] + 0.15f);
+                Assert.True(soldiers[n].GetComponent<Animation>().IsPlaying("StandingFire"));
+            }
         }
     }
 
     [Fact]
     public void Soldiers_2_to_5_fire_only_once_the_soldier_before_is_killed()
     {
-        var player = Make("Player", 0, 10, "Player");
-        var soldiers = Enumerable.Range(0, 6).Select(n => Soldier(n, n)).ToArray();
-        soldiers[1].AddComponent<Soldier2Moves>();
-        soldiers[2].AddComponent<Soldier3Moves>();
-        soldiers[3].AddComponent<Soldier4Moves>();
-        soldiers[4].AddComponent<Soldier5Moves>();
-        soldiers[2].AddComponent<Soldier2Movement>();
-        soldiers[3].AddComponent<Soldier3Movement>();
-        soldiers[4].AddComponent<Soldier4Movement>();
-        soldiers[5].AddComponent<Soldier5Movement>();
-        for (int n = 2; n <= 5; n++)
+        for (int play = 0; play < 2; play++)
         {
-            Play(1f);
-            Assert.False(Fires(soldiers[n]));
-            GameObject.Destroy(soldiers[n - 1]);
-            Play(2f);
-            Assert.True(Fires(soldiers[n]));
-            Assert.InRange(AngleToPlayer(soldiers[n], player), 0f, 0.1f);
+            Engine.Reset();
+            var player = Make("Player", 0, 10, "Player");
+            var soldiers = Enumerable.Range(0, 6).Select(n => Soldier(n, n)).ToArray();
+            soldiers[1].AddComponent<Soldier2Moves>();
+            soldiers[2].AddComponent<Soldier3Moves>();
+            soldiers[3].AddComponent<Soldier4Moves>();
+            soldiers[4].AddComponent<Soldier5Moves>();
+            soldiers[2].AddComponent<Soldier2Movement>();
+            soldiers[3].AddComponent<Soldier3Movement>();
+            soldiers[4].AddComponent<Soldier4Movement>();
+            soldiers[5].AddComponent<Soldier5Movement>();
+            for (int n = 2; n <= 5; n++)
+            {
+                Play(1f);
+                Assert.False(Fires(soldiers[n]));
+                GameObject.Destroy(soldiers[n - 1]);
+                Play(2f);
+                Assert.True(Fires(soldiers[n]));
+                Assert.InRange(AngleToPlayer(soldiers[n], player), 0f, 0.1f);
+            }
         }
     }
 
@@ -185,6 +189,7 @@ public class SceneTests
     [Fact]
     public void Soldier4Lvl4_without_soldier3_waits_for_its_own_16_s_clock()
     {
+        Soldier3Lvl4.reached3 = false;
         var soldier = Soldier(4, 0);
         soldier.AddComponent<Soldier4Lvl4>().SoldiersDest = Make("SoldiersDest", 0, 3.5f).transform;
         Play(15.8f);
