@@ -9,7 +9,7 @@ public class Bear : MonoBehaviour {
 			// Integer Range excludes the max, so index is 0 or 1.
 			var n = names[Random.Range(0, names.Length)];
 			animation.wrapMode = WrapMode.Loop;
-			animation.animation.CrossFade(n);
+			animation.CrossFade(n);
 			// Random start time keeps parts out of step.
 			animation[n].time = Random.Range(0.0f, 3.0f);
 		}

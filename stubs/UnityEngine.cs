@@ -23,7 +23,6 @@ public class Component : Object
 {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
-    public Animation animation => GetComponent<Animation>();
     public bool active { get => gameObject.active; set => gameObject.active = value; }
     public override string name { get => gameObject.name; set => gameObject.name = value; }
     public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
