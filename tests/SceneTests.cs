@@ -184,7 +184,7 @@ public class SceneTests
         Assert.InRange(AngleToPlayer(soldier6, player), 0f, 0.1f);
     }
 
-    // The rules that the jobs rest on.
+    // The rules that the scenes above rest on.
 
     [Fact]
     public void Soldier4Lvl4_without_soldier3_waits_for_its_own_16_s_clock()
